@@ -1,0 +1,46 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+
+namespace Scheduler
+{
+    public partial class EnterPasswordDialog : Form
+    {
+		private String md5Hash = "";
+		private bool mShowIForgotCheckbox;
+		public EnterPasswordDialog()
+        {
+            InitializeComponent();
+        }
+
+		public String passwordHash
+		{
+			get
+			{
+				CreateMd5Hash();
+				return md5Hash;
+			}
+		}
+		private void CreateMd5Hash()
+		{
+			System.Security.Cryptography.MD5CryptoServiceProvider csp = new System.Security.Cryptography.MD5CryptoServiceProvider();
+			System.Byte[] hash = System.Text.Encoding.ASCII.GetBytes(PasswordTextbox.Text);
+			hash = csp.ComputeHash(hash);
+			md5Hash = System.Text.Encoding.ASCII.GetString(hash);
+		}
+
+
+		private void EnterPassword_Load(object sender, EventArgs e)
+		{
+			PasswordTextbox.Text = "";
+			IForgotCheckbox.Visible = mShowIForgotCheckbox;
+		}
+
+		public void ShowIncorrectPasswordMessage()
+		{
+			MessageBox.Show("Incorrect password entered", "Password error", MessageBoxButtons.OK,
+				MessageBoxIcon.Hand);
+		}
+    }
+}
