@@ -1059,6 +1059,54 @@ namespace Scheduler
                 this.tabControl1.SelectedIndex = 0;
             }
 
+            /// <summary>
+            /// Builds the reminder that the dialog's controls describe. Form1's Add Reminder and
+            /// the Manage Reminders dialog's Edit both take their reminder from here.
+            /// </summary>
+            public Notification CreateNotification()
+            {
+                DateTime enteredDate = GetEnteredDate();
+
+                Notification temp = new Notification();
+                temp.shutDownType = GetShutdownType();
+                temp.isProtected = IsProtected;
+
+                // The occurrence type is matched by the dialog's exact string. A type that matches
+                // none of these leaves temp as a plain new Notification, and it is still added.
+                if (GetOccurenceType() == "Daily")
+                {
+                    // The AM flag comes from the "tt" designator of the current culture.
+                    temp.CreateDailyNotification(GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM");
+                }
+                else if (GetOccurenceType() == "Weekly")
+                {
+                    List<DayOfWeek> weeks = new List<DayOfWeek>();
+                    GetEnteredWeeks(ref weeks);
+
+                    temp.CreateWeeklyNotification(GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM", ref weeks);
+                }
+                else if (GetOccurenceType() == "Monthly")
+                {
+                    temp.CreateMonthlyNotification(GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM", GetMonthDay());
+
+                }
+                else if (GetOccurenceType() == "Yearly")
+                {
+                    temp.CreateYearlyNotification(GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM", GetMonthDay(), GetMonth());
+                }
+                else if (GetOccurenceType() == "Once")
+                {
+                    temp.CreateOnceNotification(GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM", GetOnceDate().Day, GetOnceDate().Month, GetOnceDate().Year);
+                }
+
+                temp.programFileName = ProgramFileName;
+                temp.shouldLoadFile = ShouldLoadProgram;
+                temp.programArguments = ProgramArguments;
+                temp.SetSoundOptions(shouldPlaySound, shouldUseDefaultSound, soundFilename, shouldLoopSound);
+
+                return temp;
+            }
+
             private void EnableWeekCheckBoxes(bool bValue)
             {
                 MondayCheckBox.Enabled = bValue;

@@ -177,6 +177,7 @@ namespace Scheduler
             mTransparentDialog.LocationChanged += new EventHandler(Form1_LocationChanged);
             mTransparentDialog.MouseLeave += new EventHandler(Form1_MouseLeave);
             mTransparentDialog.MouseEnter += new EventHandler(Form1_MouseEnter);
+            mTransparentDialog.GotFocus += new EventHandler(mTransparentDialog_GotFocus);
 
             mTransparentDialog.ContextMenuStrip = SecondMenu;
 
@@ -458,48 +459,7 @@ namespace Scheduler
 
             if (mReminderDialog.ShowDialog(this) == DialogResult.OK)
             {
-
-                DateTime enteredDate = mReminderDialog.GetEnteredDate();
-
-                Notification temp = new Notification();
-                temp.shutDownType = mReminderDialog.GetShutdownType();
-                temp.isProtected = mReminderDialog.IsProtected;
-
-                // The occurrence type is matched by the dialog's exact string. A type that matches
-                // none of these leaves temp as a plain new Notification, and it is still added.
-                if (mReminderDialog.GetOccurenceType() == "Daily")
-                {
-                    // The AM flag comes from the "tt" designator of the current culture.
-                    temp.CreateDailyNotification(mReminderDialog.GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM");
-                }
-                else if (mReminderDialog.GetOccurenceType() == "Weekly")
-                {
-                    List<DayOfWeek> weeks = new List<DayOfWeek>();
-                    mReminderDialog.GetEnteredWeeks(ref weeks);
-
-                    // The weekly branch builds a fresh Notification. The shutdown type and
-                    // protection set above are not carried into it.
-                    temp = new Notification();
-                    temp.CreateWeeklyNotification(mReminderDialog.GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM", ref weeks);
-                }
-                else if (mReminderDialog.GetOccurenceType() == "Monthly")
-                {
-                    temp.CreateMonthlyNotification(mReminderDialog.GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM", mReminderDialog.GetMonthDay());
-
-                }
-                else if (mReminderDialog.GetOccurenceType() == "Yearly")
-                {
-                    temp.CreateYearlyNotification(mReminderDialog.GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM", mReminderDialog.GetMonthDay(), mReminderDialog.GetMonth());
-                }
-                else if (mReminderDialog.GetOccurenceType() == "Once")
-                {
-                    temp.CreateOnceNotification(mReminderDialog.GetTaskName(), enteredDate.Hour, enteredDate.Minute, enteredDate.ToString("tt") == "AM", mReminderDialog.GetOnceDate().Day, mReminderDialog.GetOnceDate().Month, mReminderDialog.GetOnceDate().Year);
-                }
-
-                temp.programFileName = mReminderDialog.ProgramFileName;
-                temp.shouldLoadFile = mReminderDialog.ShouldLoadProgram;
-                temp.programArguments = mReminderDialog.ProgramArguments;
-                temp.SetSoundOptions(mReminderDialog.shouldPlaySound, mReminderDialog.shouldUseDefaultSound, mReminderDialog.soundFilename, mReminderDialog.shouldLoopSound);
+                Notification temp = mReminderDialog.CreateNotification();
 
                 // Each added reminder is saved straight away, then the highlights and bitmap are
                 // rebuilt to mark its days.
@@ -840,7 +800,7 @@ namespace Scheduler
 
         private Color GetBackcolor()
         {
-            if (mOptionsData.mWindowStyle == OptionsData.WindowStyles.SIMPLE)
+            if (mOptionsData.mWindowStyle == OptionsData.WindowStyles.NO_CELL)
             {
                 return mOptionsData.mNoCellWindowOptions.mBackgroundColor;
             }
@@ -876,9 +836,9 @@ namespace Scheduler
             // to match below.
             this.Height = WINDOW_HEIGHT + 20;
 
-            // Only SIMPLE and CELL select a renderer. Any other style value leaves the previous
+            // Only NO_CELL (Simple) and CELL select a renderer. Any other style value leaves the previous
             // renderer and opacities in place.
-            if (mOptionsData.mWindowStyle == OptionsData.WindowStyles.SIMPLE)
+            if (mOptionsData.mWindowStyle == OptionsData.WindowStyles.NO_CELL)
             {
                 mCurrentCalanderRenderer = mCalanderRendererNoCell;
                 mTransparentDialog.Opacity = mOptionsData.mNoCellWindowOptions.backgroundOpacity;
@@ -1204,34 +1164,39 @@ namespace Scheduler
 
         private void toTodayToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Month and year jump to today. The highlight flags are not rebuilt here.
+            // Month and year jump to today, and the highlight flags are rebuilt for that month.
             mCalendar.SetMonth((uint)DateTime.Now.Month);
             mCalendar.SetYear((uint)DateTime.Now.Year);
 
+            UpdateCalendarHilights();
             UpdateBackground();
         }
 
         private void previousMonthToolStripMenuItem_Click(object sender, EventArgs e)
         {
             mCalendar.MoveCalendarToPreviousMonth();
+            UpdateCalendarHilights();
             UpdateBackground();
         }
 
         private void nextMonthToolStripMenuItem_Click(object sender, EventArgs e)
         {
             mCalendar.MoveCalendarToNextMonth();
+            UpdateCalendarHilights();
             UpdateBackground();
         }
 
         private void yearAHeadToolStripMenuItem_Click(object sender, EventArgs e)
         {
             mCalendar.MoveCalendarToNextYear();
+            UpdateCalendarHilights();
             UpdateBackground();
         }
 
         private void yearToolStripMenuItem_Click(object sender, EventArgs e)
         {
             mCalendar.MoveCalendarToPreviousYear();
+            UpdateCalendarHilights();
             UpdateBackground();
         }
 
