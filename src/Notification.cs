@@ -335,6 +335,13 @@ namespace Scheduler
         }
 
 
+        // The reminder's time on a 12-hour clock, as the bubble, the alerts and the reminder
+        // list show it, e.g. "9:05 AM".
+        public string GetTimeString()
+        {
+            return (mHour == 0 ? "12" : mHour <= 12 ? mHour.ToString() : (mHour - 12).ToString()) + ":" + (mMinute < 10 ? "0" : "") + mMinute.ToString() + (mIsAm ? " AM" : " PM");
+        }
+
         public bool WasAreadyNotified()
         {
             if (mWasNotified == false)

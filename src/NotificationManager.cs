@@ -194,7 +194,7 @@ namespace Scheduler
                                 {
                                     s = n.taskName;
                                 }
-                                s += (" " + (n.hour == 0 ? "12" : n.hour <= 12 ? n.hour.ToString() : (n.hour - 12).ToString()) + ":" + (n.minute < 10 ? "0" : "") + n.minute.ToString() + (n.isAm ? " AM" : " PM"));
+                                s += (" " + n.GetTimeString());
                                 mRectDialog.AddString(s);
                             }
                             mRectDialog.SetTitle(calender.GetMonthName() + " " + day + " "  + calender.GetYear());
