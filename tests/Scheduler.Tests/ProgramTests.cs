@@ -1,0 +1,199 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Scheduler.Tests
+{
+    /// <summary>
+    /// Add Reminder, Save and Open, a restart, and Show Protected Reminders, through the context
+    /// menu's handlers.
+    /// </summary>
+    public class ProgramTests
+    {
+        /// <summary>Fills in the Add Reminder dialog when it shows and presses OK.</summary>
+        private static void AnswerAddReminder(string name, string occurrence, Action<AddReminderDialog> more)
+        {
+            App.Later(delegate
+            {
+                AddReminderDialog dialog = App.Open<AddReminderDialog>();
+                if (dialog == null)
+                    return false;
+                App.Get<TextBox>(dialog, "TaskNameTextBox").Text = name;
+                App.Get<ComboBox>(dialog, "OccurrenceComboBox").SelectedItem = occurrence;
+                if (more != null)
+                    more(dialog);
+                App.Get<Button>(dialog, "button1").PerformClick();
+                // A refused entry leaves the dialog open: it is cancelled.
+                if (dialog.DialogResult != DialogResult.OK)
+                    App.Get<Button>(dialog, "button2").PerformClick();
+                return true;
+            });
+        }
+
+        private static int[] HighlightedDays(App app)
+        {
+            bool[] flags = App.Get<bool[]>(app.Get<CalendarRenderer>("mCurrentCalanderRenderer"), "mIsDayHiLighted");
+            int days = app.Get<CalendarMonth>("mCalendar").GetDaysInMonth();
+            return Enumerable.Range(1, days).Where(day => flags[day - 1]).ToArray();
+        }
+
+        [Fact]
+        public void AddReminderListsItAndHighlightsItsDays()
+        {
+            using (App app = new App())
+            {
+                NotificationManager reminders = app.Get<NotificationManager>("mNotificationManager");
+                CalendarMonth month = app.Get<CalendarMonth>("mCalendar");
+                int[] all = Enumerable.Range(1, month.GetDaysInMonth()).ToArray();
+                int[] wednesdays = all.Where(day => new DateTime((int)month.GetYear(), (int)month.GetMonth(), day).DayOfWeek == DayOfWeek.Wednesday).ToArray();
+                // Never today, so the reminder is not due and stays in the list.
+                int onceDay = DateTime.Now.Day % 28 + 1;
+
+                AnswerAddReminder("Bins", "Weekly", dialog =>
+                {
+                    App.Get<CheckBox>(dialog, "WednesdayCheckBox").Checked = true;
+                    App.Get<CheckBox>(dialog, "RebootCheckbox").Checked = true;
+                });
+                app.Click("addReminderToolStripMenuItem1_Click_1");
+                Assert.Equal(wednesdays, HighlightedDays(app));
+                // The weekly reminder keeps the shutdown choice made in the dialog.
+                Assert.Equal(Notification.ShutdownType.Reboot, reminders.GetNotification(0).shutDownType);
+
+                AnswerAddReminder("Party", "Once", dialog =>
+                    App.Get<DateTimePicker>(dialog, "DateDateTimePicker").Value = new DateTime((int)month.GetYear(), (int)month.GetMonth(), onceDay));
+                app.Click("addReminderToolStripMenuItem1_Click_1");
+                Assert.Equal(wednesdays.Union(new[] { onceDay }).OrderBy(day => day), HighlightedDays(app));
+
+                AnswerAddReminder("Pills", "Daily", null);
+                app.Click("addReminderToolStripMenuItem1_Click_1");
+                Assert.Equal(all, HighlightedDays(app));
+
+                Assert.Equal(new[] { "Bins", "Party", "Pills" }, Enumerable.Range(0, reminders.NumNotifications).Select(i => reminders.GetNotification(i).taskName));
+            }
+        }
+
+        [Fact]
+        public void AddReminderRefusesAnEmptyNameAndAWeekWithNoDay()
+        {
+            using (App app = new App())
+            {
+                string said = null;
+                App.AnswerMessageBox(text => said = text);
+                AnswerAddReminder("", "Daily", null);
+                app.Click("addReminderToolStripMenuItem1_Click_1");
+                Assert.Equal("Notification name not entered", said);
+
+                App.AnswerMessageBox(text => said = text);
+                AnswerAddReminder("Bins", "Weekly", null);
+                app.Click("addReminderToolStripMenuItem1_Click_1");
+                Assert.Equal("No weeks were selected", said);
+
+                Assert.Equal(0, app.Get<NotificationManager>("mNotificationManager").NumNotifications);
+            }
+        }
+
+        [Fact]
+        public void SaveThenOpenBringsTheSameRemindersBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "scheduler-test.note");
+            File.Delete(file);
+            using (App app = new App())
+            {
+                NotificationManager reminders = app.Get<NotificationManager>("mNotificationManager");
+                Notification rent = new Notification();
+                rent.CreateMonthlyNotification("Rent", 9, 30, true, -1);
+                reminders.AddNotification(rent);
+                Notification birthday = new Notification();
+                birthday.CreateYearlyNotification("Birthday", 14, 5, false, 29, 2);
+                birthday.isProtected = true;
+                reminders.AddNotification(birthday);
+
+                App.AnswerFileDialog(file);
+                app.Click("saveToolStripMenuItem1_Click");
+
+                Notification other = new Notification();
+                other.CreateDailyNotification("Other", 8, 0, true);
+                reminders.AddNotification(other);
+
+                // Open replaces the list with the file's reminders.
+                App.AnswerFileDialog(file);
+                app.Click("openToolStripMenuItem1_Click");
+                Assert.Equal(2, reminders.NumNotifications);
+                Notification loaded = reminders.GetNotification(1);
+                Assert.Equal(new object[] { "Birthday", Notification.Occurrence.Yearly, 14, 5, 29, 2, true },
+                    new object[] { loaded.taskName, loaded.occurrenceType, loaded.hour, loaded.minute, loaded.dayofTheMonth, loaded.month, loaded.isProtected });
+                Assert.Equal(-1, reminders.GetNotification(0).dayofTheMonth);
+
+                // Add From File merges them into the list.
+                App.AnswerFileDialog(file);
+                app.Click("addFromFileToolStripMenuItem1_Click");
+                Assert.Equal(new[] { "Rent", "Birthday", "Rent", "Birthday" }, Enumerable.Range(0, reminders.NumNotifications).Select(i => reminders.GetNotification(i).taskName));
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void RemindersAndOptionsSurviveARestart()
+        {
+            using (App app = new App())
+            {
+                AnswerAddReminder("Dentist", "Monthly", null);
+                app.Click("addReminderToolStripMenuItem1_Click_1");
+                app.Get<OptionsData>("mOptionsData").mAlertDialogTimeOut = 4321;
+            }
+            using (App app = new App(false))
+            {
+                NotificationManager reminders = app.Get<NotificationManager>("mNotificationManager");
+                Assert.Equal(1, reminders.NumNotifications);
+                Assert.Equal("Dentist", reminders.GetNotification(0).taskName);
+                Assert.Equal(Notification.Occurrence.Monthly, reminders.GetNotification(0).occurrenceType);
+                Assert.Equal(4321, app.Get<OptionsData>("mOptionsData").mAlertDialogTimeOut);
+            }
+        }
+
+        private static void AnswerPassword(string password)
+        {
+            App.Later(delegate
+            {
+                EnterPasswordDialog dialog = App.Open<EnterPasswordDialog>();
+                if (dialog == null)
+                    return false;
+                App.Get<TextBox>(dialog, "PasswordTextbox").Text = password;
+                App.Get<Button>(dialog, "OkButton").PerformClick();
+                return true;
+            });
+        }
+
+        [Fact]
+        public void ShowProtectedRemindersAsksForThePasswordWhenOneIsSet()
+        {
+            using (App app = new App())
+            {
+                OptionsData options = app.Get<OptionsData>("mOptionsData");
+                ToolStripMenuItem item = app.Get<ToolStripMenuItem>("showProtectedRemindersToolStripMenuItem");
+                string said = null;
+
+                App.AnswerMessageBox(text => said = text);
+                app.Click("showProtectedRemindersToolStripMenuItem_Click");
+                Assert.Equal("There is no protection because no password has been set.", said);
+
+                EnterPasswordDialog hasher = new EnterPasswordDialog();
+                App.Get<TextBox>(hasher, "PasswordTextbox").Text = "secret";
+                options.mPasswordHash = hasher.passwordHash;
+                options.mPasswordLength = 6;
+
+                AnswerPassword("wrong");
+                App.AnswerMessageBox(text => said = text);
+                app.Click("showProtectedRemindersToolStripMenuItem_Click");
+                Assert.Equal("Incorrect password entered", said);
+                Assert.Equal("Show Protected Reminders", item.Text);
+
+                AnswerPassword("secret");
+                app.Click("showProtectedRemindersToolStripMenuItem_Click");
+                Assert.Equal("Hide Protected Reminders", item.Text);
+            }
+        }
+    }
+}
