@@ -140,7 +140,8 @@ namespace Scheduler
 			sw.WriteLine(mRunAtStartUp);
 			sw.WriteLine(mStartUpLocation.X);
 			sw.WriteLine(mStartUpLocation.Y);
-			sw.WriteLine(mPasswordHash);
+			// The hash may hold line breaks, so it is written as Base64 to keep one value a line.
+			sw.WriteLine(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(mPasswordHash)));
 			sw.WriteLine(mPasswordLength);
 			sw.Close();
 		}
@@ -224,7 +225,7 @@ namespace Scheduler
 				mStartUpLocation.Y = Screen.PrimaryScreen.Bounds.Top + DEFAULT_Y_OFFSET_FROM_TOP_OF_SCREEN;
 			}
 
-			mPasswordHash = sr.ReadLine();
+			mPasswordHash = System.Text.Encoding.ASCII.GetString(Convert.FromBase64String(sr.ReadLine()));
 			mPasswordLength = Int32.Parse(sr.ReadLine());
 			sr.Close();
 		}

@@ -414,6 +414,7 @@ namespace Scheduler
             this.PasswordTextbox.Size = new System.Drawing.Size(200, 20);
             this.PasswordTextbox.TabIndex = 1;
             this.PasswordTextbox.UseSystemPasswordChar = true;
+            this.PasswordTextbox.TextChanged += new System.EventHandler(this.PasswordTextbox_TextChanged);
             // 
             // label7
             // 

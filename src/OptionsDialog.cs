@@ -52,9 +52,10 @@ namespace Scheduler
         private Dictionary<string, float> mBackgroundOpacities = new Dictionary<string, float>();
         private Dictionary<string, float> mCalendarOpacities = new Dictionary<string, float>();
 
-        // The stored password, handed back while the password boxes stay blank.
+        // The stored password, handed back while the password box is left alone.
         private string mPasswordHash = "";
         private int mPasswordLength;
+        private bool mIsPasswordTyped;
 
         public OptionsDialog()
         {
@@ -189,14 +190,16 @@ namespace Scheduler
 
         /// <summary>
         /// The hash EnterPasswordDialog.passwordHash makes of the typed password, so the two
-        /// compare equal. Blank boxes keep the stored hash.
+        /// compare equal. A box left alone keeps the stored hash; one typed empty means none.
         /// </summary>
         public string password
         {
             get
             {
-                if (PasswordTextbox.Text.Length == 0)
+                if (!mIsPasswordTyped)
                     return mPasswordHash;
+                if (PasswordTextbox.Text.Length == 0)
+                    return "";
 
                 MD5CryptoServiceProvider csp = new MD5CryptoServiceProvider();
                 byte[] hash = csp.ComputeHash(Encoding.ASCII.GetBytes(PasswordTextbox.Text));
@@ -208,7 +211,7 @@ namespace Scheduler
         {
             get
             {
-                if (PasswordTextbox.Text.Length == 0)
+                if (!mIsPasswordTyped)
                     return mPasswordLength;
 
                 return PasswordTextbox.Text.Length;
@@ -252,6 +255,7 @@ namespace Scheduler
             mPasswordLength = o.mPasswordLength;
             PasswordTextbox.Text = "";
             ConfirmPasswordTextbox.Text = "";
+            mIsPasswordTyped = false;
         }
 
         public void AddStyle(string name, int id)
@@ -412,6 +416,11 @@ namespace Scheduler
                 return false;
             }
             return true;
+        }
+
+        private void PasswordTextbox_TextChanged(object sender, EventArgs e)
+        {
+            mIsPasswordTyped = true;
         }
 
         private void OkButton_Click(object sender, EventArgs e)

@@ -180,7 +180,7 @@ namespace Scheduler.Tests
         }
 
         [Fact]
-        public void BlankOrMismatchedPasswordBoxesKeepTheOldPassword()
+        public void PasswordBoxLeftAloneKeepsTheOldPassword()
         {
             using (App app = new App())
             {
@@ -188,6 +188,7 @@ namespace Scheduler.Tests
                 OptionsData data = app.Get<OptionsData>("mOptionsData");
                 string hash = data.mPasswordHash;
 
+                // A password that differs from its confirmation is refused and the dialog stays.
                 string message = null;
                 bool stillOpen = false;
                 Options(app, delegate(OptionsDialog d)
@@ -196,12 +197,22 @@ namespace Scheduler.Tests
                     SetPassword(d, "other", "othr");
                     App.Get<Button>(d, "OkButton").PerformClick();
                     stillOpen = d.Visible;
-                    SetPassword(d, "", "");
-                });
+                }, "CancelBut");
                 Assert.Contains("differ", message);
                 Assert.True(stillOpen);
+
+                Options(app, d => { });
                 Assert.Equal(hash, data.mPasswordHash);
                 Assert.Equal(7, data.mPasswordLength);
+
+                // A box typed empty takes the password away.
+                Options(app, delegate(OptionsDialog d)
+                {
+                    SetPassword(d, "x", "x");
+                    SetPassword(d, "", "");
+                });
+                Assert.Equal("", data.mPasswordHash);
+                Assert.Equal(0, data.mPasswordLength);
             }
         }
 

@@ -141,7 +141,11 @@ namespace Scheduler.Tests
             {
                 AnswerAddReminder("Dentist", "Monthly", null);
                 app.Click("addReminderToolStripMenuItem1_Click_1");
-                app.Get<OptionsData>("mOptionsData").mAlertDialogTimeOut = 4321;
+                OptionsData options = app.Get<OptionsData>("mOptionsData");
+                options.mAlertDialogTimeOut = 4321;
+                // This password's hash holds a line break.
+                options.mPasswordHash = Hash("pw4");
+                options.mPasswordLength = 3;
             }
             using (App app = new App(false))
             {
@@ -150,7 +154,16 @@ namespace Scheduler.Tests
                 Assert.Equal("Dentist", reminders.GetNotification(0).taskName);
                 Assert.Equal(Notification.Occurrence.Monthly, reminders.GetNotification(0).occurrenceType);
                 Assert.Equal(4321, app.Get<OptionsData>("mOptionsData").mAlertDialogTimeOut);
+                Assert.Equal(Hash("pw4"), app.Get<OptionsData>("mOptionsData").mPasswordHash);
             }
+        }
+
+        /// <summary>The hash of a password, as the program makes it.</summary>
+        private static string Hash(string password)
+        {
+            EnterPasswordDialog hasher = new EnterPasswordDialog();
+            App.Get<TextBox>(hasher, "PasswordTextbox").Text = password;
+            return hasher.passwordHash;
         }
 
         private static void AnswerPassword(string password)
@@ -179,9 +192,7 @@ namespace Scheduler.Tests
                 app.Click("showProtectedRemindersToolStripMenuItem_Click");
                 Assert.Equal("There is no protection because no password has been set.", said);
 
-                EnterPasswordDialog hasher = new EnterPasswordDialog();
-                App.Get<TextBox>(hasher, "PasswordTextbox").Text = "secret";
-                options.mPasswordHash = hasher.passwordHash;
+                options.mPasswordHash = Hash("secret");
                 options.mPasswordLength = 6;
 
                 AnswerPassword("wrong");
