@@ -439,7 +439,7 @@ namespace Scheduler
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(340, 30);
             this.label8.TabIndex = 4;
-            this.label8.Text = "The password unlocks protected reminders. Leave both boxes blank to keep the current password.";
+            this.label8.Text = "The password unlocks protected reminders. Leave the boxes alone to keep the current password; empty them to remove it.";
             // 
             // OkButton
             // 
