@@ -80,16 +80,23 @@ namespace Scheduler.Tests
             }
         }
 
+        /// <summary>The programs the Run key starts at log-in.</summary>
+        private static object[] RunValues()
+        {
+            RegistryKey run = Registry.CurrentUser.OpenSubKey(RUN_KEY);
+            return run.GetValueNames().Select(name => run.GetValue(name)).ToArray();
+        }
+
         [Fact]
         public void RunAtStartUpSetsAndRemovesTheRunValue()
         {
             using (App app = new App())
             {
                 Options(app, d => App.Get<CheckBox>(d, "RunAtStartupCheckbox").Checked = false);
-                Assert.Null(Registry.CurrentUser.OpenSubKey(RUN_KEY).GetValue("RemindMiCalendar"));
+                Assert.DoesNotContain(Application.ExecutablePath, RunValues());
 
                 Options(app, d => App.Get<CheckBox>(d, "RunAtStartupCheckbox").Checked = true);
-                Assert.Equal(Application.ExecutablePath, Registry.CurrentUser.OpenSubKey(RUN_KEY).GetValue("RemindMiCalendar"));
+                Assert.Contains(Application.ExecutablePath, RunValues());
             }
         }
 
