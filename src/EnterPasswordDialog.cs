@@ -24,10 +24,16 @@ namespace Scheduler
 		}
 		private void CreateMd5Hash()
 		{
+			md5Hash = CreateMd5Hash(PasswordTextbox.Text);
+		}
+
+		// The hash the options keep of a password; the Options dialog makes it the same way.
+		public static String CreateMd5Hash(String password)
+		{
 			System.Security.Cryptography.MD5CryptoServiceProvider csp = new System.Security.Cryptography.MD5CryptoServiceProvider();
-			System.Byte[] hash = System.Text.Encoding.ASCII.GetBytes(PasswordTextbox.Text);
+			System.Byte[] hash = System.Text.Encoding.ASCII.GetBytes(password);
 			hash = csp.ComputeHash(hash);
-			md5Hash = System.Text.Encoding.ASCII.GetString(hash);
+			return System.Text.Encoding.ASCII.GetString(hash);
 		}
 
 

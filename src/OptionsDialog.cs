@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Security.Cryptography;
-using System.Text;
 using System.Windows.Forms;
 
 namespace Scheduler
@@ -201,9 +199,7 @@ namespace Scheduler
                 if (PasswordTextbox.Text.Length == 0)
                     return "";
 
-                MD5CryptoServiceProvider csp = new MD5CryptoServiceProvider();
-                byte[] hash = csp.ComputeHash(Encoding.ASCII.GetBytes(PasswordTextbox.Text));
-                return Encoding.ASCII.GetString(hash);
+                return EnterPasswordDialog.CreateMd5Hash(PasswordTextbox.Text);
             }
         }
 

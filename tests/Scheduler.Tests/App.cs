@@ -137,6 +137,28 @@ namespace Scheduler.Tests
             });
         }
 
+        /// <summary>The days of the shown month that the calendar highlights.</summary>
+        public int[] HighlightedDays()
+        {
+            bool[] flags = Get<bool[]>(Get<CalendarRenderer>("mCurrentCalanderRenderer"), "mIsDayHiLighted");
+            int days = Get<CalendarMonth>("mCalendar").GetDaysInMonth();
+            return Enumerable.Range(1, days).Where(day => flags[day - 1]).ToArray();
+        }
+
+        /// <summary>Enters the password in the next password dialog and presses OK.</summary>
+        public static void AnswerPassword(string password)
+        {
+            Later(delegate
+            {
+                EnterPasswordDialog dialog = Open<EnterPasswordDialog>();
+                if (dialog == null)
+                    return false;
+                Get<TextBox>(dialog, "PasswordTextbox").Text = password;
+                Get<Button>(dialog, "OkButton").PerformClick();
+                return true;
+            });
+        }
+
         public static void Pump()
         {
             for (int i = 0; i < 10; i++)

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -24,7 +22,7 @@ namespace Scheduler.Tests
         private static void SetPassword(App app)
         {
             OptionsData options = app.Get<OptionsData>("mOptionsData");
-            options.mPasswordHash = Encoding.ASCII.GetString(new MD5CryptoServiceProvider().ComputeHash(Encoding.ASCII.GetBytes(PASSWORD)));
+            options.mPasswordHash = EnterPasswordDialog.CreateMd5Hash(PASSWORD);
             options.mPasswordLength = PASSWORD.Length;
         }
 
@@ -55,15 +53,6 @@ namespace Scheduler.Tests
         {
             App.Get<ListBox>(dialog, "NotificationListBox").SelectedIndex = index;
             Press(dialog, button);
-        }
-
-        private static void EnterPassword(string password)
-        {
-            Answer<EnterPasswordDialog>(p =>
-            {
-                App.Get<TextBox>(p, "PasswordTextbox").Text = password;
-                Press(p, "OkButton");
-            });
         }
 
         // Opens Manage Reminders from the context menu, runs act in it and closes it.
@@ -111,8 +100,7 @@ namespace Scheduler.Tests
                 });
 
                 Assert.Equal(new[] { "Rent - Monthly - 9:05 PM" }, items);
-                bool[] hiLighted = App.Get<bool[]>(app.Get<CalendarRenderer>("mCurrentCalanderRenderer"), "mIsDayHiLighted");
-                Assert.Equal(new[] { 9 }, Enumerable.Range(0, hiLighted.Length).Where(i => hiLighted[i]));
+                Assert.Equal(new[] { 10 }, app.HighlightedDays());
             }
         }
 
@@ -141,7 +129,7 @@ namespace Scheduler.Tests
                 Manage(app, d =>
                 {
                     items = Items(d);
-                    EnterPassword(PASSWORD);
+                    App.AnswerPassword(PASSWORD);
                     Choose(d, 0, "DeleteButton");
                 });
                 Assert.Equal(new[] { "***Protected*** - Daily - 9:05 PM" }, items);
@@ -201,7 +189,7 @@ namespace Scheduler.Tests
                     foreach (string button in new[] { "EditButton", "DeleteButton" })
                     {
                         App.AnswerMessageBox(messages.Add);
-                        EnterPassword("wrong");
+                        App.AnswerPassword("wrong");
                         Choose(d, 0, button);
                     }
                 });

@@ -32,13 +32,6 @@ namespace Scheduler.Tests
             });
         }
 
-        private static int[] HighlightedDays(App app)
-        {
-            bool[] flags = App.Get<bool[]>(app.Get<CalendarRenderer>("mCurrentCalanderRenderer"), "mIsDayHiLighted");
-            int days = app.Get<CalendarMonth>("mCalendar").GetDaysInMonth();
-            return Enumerable.Range(1, days).Where(day => flags[day - 1]).ToArray();
-        }
-
         [Fact]
         public void AddReminderListsItAndHighlightsItsDays()
         {
@@ -57,18 +50,18 @@ namespace Scheduler.Tests
                     App.Get<CheckBox>(dialog, "RebootCheckbox").Checked = true;
                 });
                 app.Click("addReminderToolStripMenuItem1_Click_1");
-                Assert.Equal(wednesdays, HighlightedDays(app));
+                Assert.Equal(wednesdays, app.HighlightedDays());
                 // The weekly reminder keeps the shutdown choice made in the dialog.
                 Assert.Equal(Notification.ShutdownType.Reboot, reminders.GetNotification(0).shutDownType);
 
                 AnswerAddReminder("Party", "Once", dialog =>
                     App.Get<DateTimePicker>(dialog, "DateDateTimePicker").Value = new DateTime((int)month.GetYear(), (int)month.GetMonth(), onceDay));
                 app.Click("addReminderToolStripMenuItem1_Click_1");
-                Assert.Equal(wednesdays.Union(new[] { onceDay }).OrderBy(day => day), HighlightedDays(app));
+                Assert.Equal(wednesdays.Union(new[] { onceDay }).OrderBy(day => day), app.HighlightedDays());
 
                 AnswerAddReminder("Pills", "Daily", null);
                 app.Click("addReminderToolStripMenuItem1_Click_1");
-                Assert.Equal(all, HighlightedDays(app));
+                Assert.Equal(all, app.HighlightedDays());
 
                 Assert.Equal(new[] { "Bins", "Party", "Pills" }, Enumerable.Range(0, reminders.NumNotifications).Select(i => reminders.GetNotification(i).taskName));
             }
@@ -144,7 +137,7 @@ namespace Scheduler.Tests
                 OptionsData options = app.Get<OptionsData>("mOptionsData");
                 options.mAlertDialogTimeOut = 4321;
                 // This password's hash holds a line break.
-                options.mPasswordHash = Hash("pw4");
+                options.mPasswordHash = EnterPasswordDialog.CreateMd5Hash("pw4");
                 options.mPasswordLength = 3;
             }
             using (App app = new App(false))
@@ -154,29 +147,8 @@ namespace Scheduler.Tests
                 Assert.Equal("Dentist", reminders.GetNotification(0).taskName);
                 Assert.Equal(Notification.Occurrence.Monthly, reminders.GetNotification(0).occurrenceType);
                 Assert.Equal(4321, app.Get<OptionsData>("mOptionsData").mAlertDialogTimeOut);
-                Assert.Equal(Hash("pw4"), app.Get<OptionsData>("mOptionsData").mPasswordHash);
+                Assert.Equal(EnterPasswordDialog.CreateMd5Hash("pw4"), app.Get<OptionsData>("mOptionsData").mPasswordHash);
             }
-        }
-
-        /// <summary>The hash of a password, as the program makes it.</summary>
-        private static string Hash(string password)
-        {
-            EnterPasswordDialog hasher = new EnterPasswordDialog();
-            App.Get<TextBox>(hasher, "PasswordTextbox").Text = password;
-            return hasher.passwordHash;
-        }
-
-        private static void AnswerPassword(string password)
-        {
-            App.Later(delegate
-            {
-                EnterPasswordDialog dialog = App.Open<EnterPasswordDialog>();
-                if (dialog == null)
-                    return false;
-                App.Get<TextBox>(dialog, "PasswordTextbox").Text = password;
-                App.Get<Button>(dialog, "OkButton").PerformClick();
-                return true;
-            });
         }
 
         [Fact]
@@ -192,16 +164,16 @@ namespace Scheduler.Tests
                 app.Click("showProtectedRemindersToolStripMenuItem_Click");
                 Assert.Equal("There is no protection because no password has been set.", said);
 
-                options.mPasswordHash = Hash("secret");
+                options.mPasswordHash = EnterPasswordDialog.CreateMd5Hash("secret");
                 options.mPasswordLength = 6;
 
-                AnswerPassword("wrong");
+                App.AnswerPassword("wrong");
                 App.AnswerMessageBox(text => said = text);
                 app.Click("showProtectedRemindersToolStripMenuItem_Click");
                 Assert.Equal("Incorrect password entered", said);
                 Assert.Equal("Show Protected Reminders", item.Text);
 
-                AnswerPassword("secret");
+                App.AnswerPassword("secret");
                 app.Click("showProtectedRemindersToolStripMenuItem_Click");
                 Assert.Equal("Hide Protected Reminders", item.Text);
             }
