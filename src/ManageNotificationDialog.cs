@@ -146,7 +146,7 @@ namespace Scheduler
 
                 // Hidden the same way the bubble hides it while a password is set.
                 string name = n.taskName;
-                if (n.isProtected && mOptionsData.mPasswordLength > 0)
+                if (n.isProtected && mOptionsData.mPasswordHash.Length > 0 && !mNotificationManager.isOKToShowProtected)
                     name = PROTECTED_TEXT;
 
                 NotificationListBox.Items.Add(name + " - " + n.occurrenceType + " - " + n.GetTimeString());
@@ -190,8 +190,13 @@ namespace Scheduler
 
             if (mReminderDialog.ShowDialog(this) == DialogResult.OK)
             {
+                // A reminder that fired today must not fire again today because it was edited.
+                Notification edited = mReminderDialog.CreateNotification();
+                if (notification.WasAreadyNotified())
+                    edited.SetNotified();
+
                 // Put back at the same index, so the other reminders keep their places.
-                mNotificationManager.SetNotification(index, mReminderDialog.CreateNotification());
+                mNotificationManager.SetNotification(index, edited);
                 PutNotificationTextIntoListBox();
             }
         }

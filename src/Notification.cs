@@ -618,6 +618,7 @@ namespace Scheduler
             sw.WriteLine(mShouldPlayDefaultSound);
             sw.WriteLine(mSoundFilePath);
             sw.WriteLine(mShouldLoopSound);
+            sw.WriteLine((int)mShutDownType);
         }
 
         // Loads notification from file based on stream reader given by parent class.
@@ -669,6 +670,7 @@ namespace Scheduler
             mShouldPlayDefaultSound = bool.Parse(sr.ReadLine());
             mSoundFilePath = sr.ReadLine();
             mShouldLoopSound = bool.Parse(sr.ReadLine());
+            mShutDownType = (ShutdownType)int.Parse(sr.ReadLine());
         }
     }
 }

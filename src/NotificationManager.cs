@@ -84,6 +84,14 @@ namespace Scheduler
             }
         }
 
+        /// <summary>
+        /// True while Show Protected Reminders shows the names of protected reminders
+        /// </summary>
+        public bool isOKToShowProtected
+        {
+            get { return mIsOKToShowProtected; }
+        }
+
         #endregion
 
         #region Public Methods

@@ -25,17 +25,19 @@ namespace Scheduler
 
         /// <summary>
         /// One entry of a colour list: the list box shows its name, and the colour is the one last
-        /// chosen for it.
+        /// chosen for it; appliedColor is the one last applied (OK or Apply).
         /// </summary>
         private class ColorOption
         {
             public string name;
             public Color color;
+            public Color appliedColor;
 
             public ColorOption(string name, Color color)
             {
                 this.name = name;
                 this.color = color;
+                this.appliedColor = color;
             }
 
             public override string ToString()
@@ -217,8 +219,8 @@ namespace Scheduler
         #endregion
 
         /// <summary>
-        /// Fills the controls from the options. Style colours are not in here: they keep what
-        /// AddColorOption or the user last gave them, and the caller sets the opacities after this.
+        /// Fills the controls from the options. Style colours are not in here: they go back to what
+        /// AddColorOption, OK or Apply last gave them, and the caller sets the opacities after this.
         /// </summary>
         public void Init(OptionsData o)
         {
@@ -246,6 +248,9 @@ namespace Scheduler
                 if (style.Value == (int)o.mWindowStyle)
                     StyleComboBox.SelectedItem = style.Key;
             }
+
+            KeepStyleColors(false);
+            ShowSwatch(StyleColorListBox);
 
             mPasswordHash = o.mPasswordHash;
             mPasswordLength = o.mPasswordLength;
@@ -419,16 +424,40 @@ namespace Scheduler
             mIsPasswordTyped = true;
         }
 
+        /// <summary>
+        /// With applied true, the style colours now chosen become the applied ones; otherwise the
+        /// ones chosen since the last OK or Apply are dropped.
+        /// </summary>
+        private void KeepStyleColors(bool applied)
+        {
+            foreach (List<ColorOption> options in mStyleColors.Values)
+            {
+                foreach (ColorOption option in options)
+                {
+                    if (applied)
+                        option.appliedColor = option.color;
+                    else
+                        option.color = option.appliedColor;
+                }
+            }
+        }
+
         private void OkButton_Click(object sender, EventArgs e)
         {
             if (PasswordsMatch())
+            {
+                KeepStyleColors(true);
                 DialogResult = DialogResult.OK;
+            }
         }
 
         private void ApplyButton_Click(object sender, EventArgs e)
         {
             if (PasswordsMatch() && OnUserRequest != null)
+            {
+                KeepStyleColors(true);
                 OnUserRequest(this, EventArgs.Empty);
+            }
         }
     }
 }

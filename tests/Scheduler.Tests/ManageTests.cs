@@ -138,6 +138,21 @@ namespace Scheduler.Tests
         }
 
         [Fact]
+        public void ShownProtectedRemindersAreListedByName()
+        {
+            using (App app = new App())
+            {
+                SetPassword(app);
+                Daily(app, "Secret").isProtected = true;
+                App.AnswerPassword(PASSWORD);
+                app.Click("showProtectedRemindersToolStripMenuItem_Click");
+                string[] items = null;
+                Manage(app, d => items = Items(d));
+                Assert.Equal(new[] { "Secret - Daily - 9:05 PM" }, items);
+            }
+        }
+
+        [Fact]
         public void EditReplacesTheReminderAtItsIndexAndKeepsTheOthers()
         {
             using (App app = new App())
@@ -160,6 +175,30 @@ namespace Scheduler.Tests
                 Assert.NotSame(second, manager.GetNotification(1));
                 Assert.Equal("B2", manager.GetNotification(1).taskName);
                 Assert.Same(third, manager.GetNotification(2));
+            }
+        }
+
+        [Fact]
+        public void EditOfAReminderThatFiredTodayDoesNotFireItAgain()
+        {
+            using (App app = new App())
+            {
+                // Due at any time of day (12:00 AM), and already fired today.
+                Notification fired = new Notification();
+                fired.CreateDailyNotification("Gym", 0, 0, true);
+                fired.SetNotified();
+                app.Get<NotificationManager>("mNotificationManager").AddNotification(fired);
+                Manage(app, d =>
+                {
+                    Answer<AddReminderDialog>(r =>
+                    {
+                        App.Get<TextBox>(r, "TaskNameTextBox").Text = "Gym2";
+                        Press(r, "button1");
+                    });
+                    Choose(d, 0, "EditButton");
+                });
+                App.Pump();
+                Assert.DoesNotContain(Application.OpenForms.OfType<AlertDialog>(), a => a.Visible && App.Get<Label>(a, "mTitleLabel").Text == "Gym2");
             }
         }
 

@@ -141,6 +141,24 @@ namespace Scheduler.Tests
         }
 
         [Fact]
+        public void CancelDropsAStyleColourPickedAfterTheLastApply()
+        {
+            using (App app = new App())
+            {
+                Options(app, delegate(OptionsDialog d)
+                {
+                    App.Get<ComboBox>(d, "StyleComboBox").SelectedItem = "Simple";
+                    PickColor(d, "StyleColorListBox", 3, Color.Red);
+                    App.Get<Button>(d, "ApplyButton").PerformClick();
+                    PickColor(d, "StyleColorListBox", 3, Color.Blue);
+                }, "CancelBut");
+                // OK with nothing touched applies what was last applied.
+                Options(app, d => { });
+                Assert.Equal(Color.Red.ToArgb(), app.Get<OptionsData>("mOptionsData").mNoCellWindowOptions.mDayColor.ToArgb());
+            }
+        }
+
+        [Fact]
         public void ApplyTakesEffectWhileTheDialogStaysOpen()
         {
             using (App app = new App())

@@ -101,6 +101,7 @@ namespace Scheduler.Tests
                 Notification birthday = new Notification();
                 birthday.CreateYearlyNotification("Birthday", 14, 5, false, 29, 2);
                 birthday.isProtected = true;
+                birthday.shutDownType = Notification.ShutdownType.Logoff;
                 reminders.AddNotification(birthday);
 
                 App.AnswerFileDialog(file);
@@ -115,8 +116,8 @@ namespace Scheduler.Tests
                 app.Click("openToolStripMenuItem1_Click");
                 Assert.Equal(2, reminders.NumNotifications);
                 Notification loaded = reminders.GetNotification(1);
-                Assert.Equal(new object[] { "Birthday", Notification.Occurrence.Yearly, 14, 5, 29, 2, true },
-                    new object[] { loaded.taskName, loaded.occurrenceType, loaded.hour, loaded.minute, loaded.dayofTheMonth, loaded.month, loaded.isProtected });
+                Assert.Equal(new object[] { "Birthday", Notification.Occurrence.Yearly, 14, 5, 29, 2, true, Notification.ShutdownType.Logoff },
+                    new object[] { loaded.taskName, loaded.occurrenceType, loaded.hour, loaded.minute, loaded.dayofTheMonth, loaded.month, loaded.isProtected, loaded.shutDownType });
                 Assert.Equal(-1, reminders.GetNotification(0).dayofTheMonth);
 
                 // Add From File merges them into the list.
@@ -132,7 +133,7 @@ namespace Scheduler.Tests
         {
             using (App app = new App())
             {
-                AnswerAddReminder("Dentist", "Monthly", null);
+                AnswerAddReminder("Dentist", "Monthly", dialog => App.Get<CheckBox>(dialog, "ShutdownCheckbox").Checked = true);
                 app.Click("addReminderToolStripMenuItem1_Click_1");
                 OptionsData options = app.Get<OptionsData>("mOptionsData");
                 options.mAlertDialogTimeOut = 4321;
@@ -146,6 +147,7 @@ namespace Scheduler.Tests
                 Assert.Equal(1, reminders.NumNotifications);
                 Assert.Equal("Dentist", reminders.GetNotification(0).taskName);
                 Assert.Equal(Notification.Occurrence.Monthly, reminders.GetNotification(0).occurrenceType);
+                Assert.Equal(Notification.ShutdownType.Shutdown, reminders.GetNotification(0).shutDownType);
                 Assert.Equal(4321, app.Get<OptionsData>("mOptionsData").mAlertDialogTimeOut);
                 Assert.Equal(EnterPasswordDialog.CreateMd5Hash("pw4"), app.Get<OptionsData>("mOptionsData").mPasswordHash);
             }
