@@ -144,9 +144,9 @@ namespace Scheduler
             {
                 Notification n = mNotificationManager.GetNotification(i);
 
-                // Hidden the same way the bubble hides it while a password is set.
+                // Hidden the same way the bubble hides it.
                 string name = n.taskName;
-                if (n.isProtected && mOptionsData.mPasswordHash.Length > 0 && !mNotificationManager.isOKToShowProtected)
+                if (mNotificationManager.IsNameHidden(n, mOptionsData))
                     name = PROTECTED_TEXT;
 
                 NotificationListBox.Items.Add(name + " - " + n.occurrenceType + " - " + n.GetTimeString());

@@ -84,17 +84,18 @@ namespace Scheduler
             }
         }
 
-        /// <summary>
-        /// True while Show Protected Reminders shows the names of protected reminders
-        /// </summary>
-        public bool isOKToShowProtected
-        {
-            get { return mIsOKToShowProtected; }
-        }
-
         #endregion
 
         #region Public Methods
+
+        /// <summary>
+        /// True if the reminder's name is hidden: it is protected, a password is set and
+        /// Show Protected Reminders has not shown it
+        /// </summary>
+        public bool IsNameHidden(Notification n, OptionsData optionsData)
+        {
+            return n.isProtected && (optionsData.mPasswordHash.Length > 0) && !mIsOKToShowProtected;
+        }
 
         /// <summary>
         /// Adds a new notification
@@ -194,7 +195,7 @@ namespace Scheduler
                             foreach (Notification n in notifications)
                             {
                                 s = "";
-                                if (n.isProtected && (optionsData.mPasswordHash.Length > 0) && !mIsOKToShowProtected)
+                                if (IsNameHidden(n, optionsData))
                                 {
                                     s = "***Protected***";
                                 }
