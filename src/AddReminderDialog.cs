@@ -816,8 +816,7 @@ namespace Scheduler
                             // Setting the month raises comboBox1_SelectedIndexChanged, which
                             // rebuilds DayComboBox for that month and selects day 1. The day is
                             // set afterwards so that rebuild does not overwrite it. For example,
-                            // month 2 and day 29 give month index 1 and day index 28, which exists
-                            // only if the rebuilt February list has 29 entries.
+                            // month 2 and day 29 give month index 1 and day index 28.
                             MonthComboBox.SelectedIndex = mNotification.month - 1;
                             DayComboBox.SelectedIndex = mNotification.dayofTheMonth - 1;
                         break;
@@ -1130,13 +1129,13 @@ namespace Scheduler
 
             /// <summary>
             /// Handles MonthComboBox. It rebuilds the day list to the length of the selected month
-            /// and always reselects day 1. The length is computed for the current year, not for any
-            /// stored year.
+            /// and always reselects day 1. A yearly reminder keeps no year, so the length is that
+            /// of a leap year (2000) and February lists its 29th day.
             /// </summary>
             private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
             {
                 DayComboBox.Items.Clear();
-                int daysInMonth = CalendarMonth.GetDaysInMonth(GetMonth(), DateTime.Now.Year);
+                int daysInMonth = CalendarMonth.GetDaysInMonth(GetMonth(), 2000);
                 for (int i = 1; i < daysInMonth + 1; i++)
                 {
                     DayComboBox.Items.Add(i.ToString());

@@ -179,6 +179,24 @@ namespace Scheduler.Tests
         }
 
         [Fact]
+        public void EditOfAYearlyLeapDayReminderKeepsItsDay()
+        {
+            using (App app = new App())
+            {
+                Notification leap = new Notification();
+                leap.CreateYearlyNotification("Leap", 21, 5, false, 29, 2);
+                app.Get<NotificationManager>("mNotificationManager").AddNotification(leap);
+                Manage(app, d =>
+                {
+                    Answer<AddReminderDialog>(r => Press(r, "button1"));
+                    Choose(d, 0, "EditButton");
+                });
+                Notification edited = app.Get<NotificationManager>("mNotificationManager").GetNotification(0);
+                Assert.Equal(new[] { 2, 29 }, new[] { edited.month, edited.dayofTheMonth });
+            }
+        }
+
+        [Fact]
         public void EditOfAReminderThatFiredTodayDoesNotFireItAgain()
         {
             using (App app = new App())
