@@ -1264,6 +1264,7 @@ namespace Scheduler
                 {
                     this.ProgramTextBox.Text = openFileDialog1.FileName;
                 }
+                openFileDialog1.Dispose();
             }
 
 
@@ -1404,6 +1405,7 @@ namespace Scheduler
                 {
                     this.SoundFilenameTextbox.Text = openFileDialog1.FileName;
                 }
+                openFileDialog1.Dispose();
             }
 
             /// <summary>

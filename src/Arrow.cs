@@ -90,6 +90,7 @@ namespace Scheduler
 			set
 			{
 				mOutlineSize = value;
+				mOutlinePen.Width = value;
 			}
 		}
 
@@ -162,6 +163,7 @@ namespace Scheduler
 			g.FillRectangle(mKeyColorBrush, 0, 0, APP_WIDTH, APP_HEIGHT);
 			g.FillPolygon(mShapeBrush, arrowPointArray);
 			g.DrawLines(mOutlinePen, borderPointArray);
+			g.Dispose();
 
 			//transparency
 			//constant for now, if I ever make other arrow styles this will need to change
@@ -176,6 +178,7 @@ namespace Scheduler
 		/// </summary>
 		public void UpdateArrowImage()
 		{
+			mImagePanel.BackgroundImage.Dispose();
 			mImagePanel.BackgroundImage = CreateArrowBitmap();
 		}
 

@@ -86,7 +86,8 @@ namespace Scheduler
             mPosition.Y = 0;
             // Must run before the size is set, since Width and Height are the measured text plus
             // 20, i.e. PADDING on each side.
-            CalcDimensions(this.CreateGraphics());
+            using (Graphics g = this.CreateGraphics())
+                CalcDimensions(g);
 
             FormBorderStyle = FormBorderStyle.None;
             Width = mWidth + 20;
@@ -138,12 +139,15 @@ namespace Scheduler
         
         public void UpdateBubbleBitmap()
         {
-            CalcDimensions(CreateGraphics());
+            using (Graphics g = CreateGraphics())
+                CalcDimensions(g);
             Bitmap bmp = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            Render(Graphics.FromImage(bmp));
+            using (Graphics g = Graphics.FromImage(bmp))
+                Render(g);
             // Pixel (0,0) lies outside the rounded path, so it holds the Fuchsia fill and every
             // pixel of that colour turns transparent.
             bmp.MakeTransparent(bmp.GetPixel(0, 0));
+            mImagePanel.BackgroundImage.Dispose();
             mImagePanel.BackgroundImage = bmp;
             mImagePanel.Width = mWidth;
             mImagePanel.Height = mHeight;
@@ -154,7 +158,8 @@ namespace Scheduler
             // Inset by 1 and shrunk by the line width so the 3-pixel outline stays inside the
             // bitmap.
             GraphicsPath temp = CreateRoundRectPath(1, 1, mWidth + 20 - DEFAULT_LINE_WIDTH , mHeight + 20 - DEFAULT_LINE_WIDTH, PADDING);
-            g.FillRectangle(new SolidBrush(Color.Fuchsia),mPosition.X, mPosition.Y, mWidth + 20, mHeight + 20);
+            using (SolidBrush keyBrush = new SolidBrush(Color.Fuchsia))
+                g.FillRectangle(keyBrush,mPosition.X, mPosition.Y, mWidth + 20, mHeight + 20);
             g.FillPath(mBackgroundBrush, temp);
             int currentX = mPosition.X + PADDING;
             int currentY = mPosition.Y + PADDING;

@@ -140,6 +140,7 @@ namespace Scheduler
                 g.DrawString(CalendarMonth.GetShortDayName(i), mDaysOfTheWeekFont, mDaysOfTheWeekBrush, 
                     nXDrawingPosition, nDaysOfTheWeekOffSet, stringFormat);
             }         
+            stringFormat.Dispose();
             
             // The weekday row's height is taken from mDaysFont, not mDaysOfTheWeekFont.
             return (uint)(nDaysOfTheWeekOffSet + mDaysFont.Height);
@@ -314,6 +315,7 @@ namespace Scheduler
 
                 pastMonthDay++;
             }
+            stringFormat.Dispose();
         }
         
         // Render methods specific to this calendar renderer that are not inheritted.       

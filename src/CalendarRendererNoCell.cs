@@ -109,6 +109,7 @@ namespace Scheduler
                 int nX = mRectArea.X + nColumnWidth * i + nColumnWidth / 2;
                 g.DrawString(CalendarMonth.GetShortDayName(i), mDaysOfTheWeekFont, mDaysBrush, nX, nY, stringFormat);
             }
+            stringFormat.Dispose();
         }
 
         private void RenderDays(Graphics g)
@@ -139,6 +140,7 @@ namespace Scheduler
                     g.DrawEllipse(mCircleHiLightPen, circleRect);
                 }
             }
+            stringFormat.Dispose();
         }
 
         /// <summary>

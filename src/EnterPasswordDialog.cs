@@ -33,6 +33,7 @@ namespace Scheduler
 			System.Security.Cryptography.MD5CryptoServiceProvider csp = new System.Security.Cryptography.MD5CryptoServiceProvider();
 			System.Byte[] hash = System.Text.Encoding.ASCII.GetBytes(password);
 			hash = csp.ComputeHash(hash);
+			csp.Dispose();
 			return System.Text.Encoding.ASCII.GetString(hash);
 		}
 

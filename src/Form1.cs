@@ -328,6 +328,7 @@ namespace Scheduler
             UpdateCalendarHilights();
 
             // The bitmap is rebuilt after every click, even one that hits no selector.
+            mImagePanel.BackgroundImage.Dispose();
             mImagePanel.BackgroundImage = (Image)CreateCalendarBitmap();
         }
         #endregion
@@ -345,6 +346,7 @@ namespace Scheduler
             Graphics bufferGraphics = Graphics.FromImage(bitmapBuffer);
 
             RenderCalendar(bufferGraphics);
+            bufferGraphics.Dispose();
 
             // The fill colour from RenderCalendar sits at (0,0), because the renderers start
             // drawing at WINDOW_PADDING (15,15). Making that colour transparent leaves only the
@@ -371,7 +373,8 @@ namespace Scheduler
                                             (color.B > 0) ? color.B - 1 : color.B + 1);
 
 
-            g.FillRectangle(new SolidBrush(newColor), 0, 0, this.Width, this.Height);
+            using (SolidBrush brush = new SolidBrush(newColor))
+                g.FillRectangle(brush, 0, 0, this.Width, this.Height);
             mCurrentCalanderRenderer.Render(g);
         }
         #endregion
@@ -394,6 +397,7 @@ namespace Scheduler
             mCurrentCalanderRenderer.GetHighlightedCollisionInfo(ref numbersHighlighted, ref rectsHighlighted);
 
             mNotificationManager.UpdateNotificationFocus(mCalendar, g, mOptionsData, numbersHighlighted, rectsHighlighted, x, y);
+            g.Dispose();
         }
 
         private void Form1_MouseMove(object sender, MouseEventArgs e)
@@ -870,6 +874,7 @@ namespace Scheduler
                 if (rk.GetValue("RemindMiCalendar") != null)
                     rk.DeleteValue("RemindMiCalendar", false);
             }
+            rk.Close();
 
 
             mCalanderRendererNoCell.monthColor = mOptionsData.mNoCellWindowOptions.mMonthColor;

@@ -61,8 +61,10 @@ namespace Scheduler
         private void LeftEdgeBubble_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             System.Drawing.Graphics g = e.Graphics;
-            g.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.White), 0, 0, this.Width, this.Height);
-            g.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, LINE_SIZE), 0, 0, 0, this.Height);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.White))
+                g.FillRectangle(brush, 0, 0, this.Width, this.Height);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Black, LINE_SIZE))
+                g.DrawLine(pen, 0, 0, 0, this.Height);
         }
 
 

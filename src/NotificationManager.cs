@@ -405,13 +405,19 @@ namespace Scheduler
 
             StreamReader reader = CryptoStreamReader(filename, ref key, ref IV);
 
-            while (!reader.EndOfStream)
+            try
             {
-                Notification n = new Notification();
-                n.Load(reader);
-                mNotifications.Add(n);
+                while (!reader.EndOfStream)
+                {
+                    Notification n = new Notification();
+                    n.Load(reader);
+                    mNotifications.Add(n);
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
         }
 
         private StreamReader CryptoStreamReader(string filename, ref byte[] key, ref byte[] IV)
