@@ -53,7 +53,7 @@ namespace Scheduler
         /// <summary>
         /// The weekday column (0 Sunday to 6 Saturday) of the given date.
         /// </summary>
-        public int GetDayOfMonth(int day, int month, int year)
+        public int GetDayOfWeek(int day, int month, int year)
         {
             return (int)new DateTime(year, month, day).DayOfWeek;
         }

@@ -155,7 +155,7 @@ namespace Scheduler
             
             // This will be the called cell will has been = to the day of the first of the month.
             // so if the first of the month if = to 1 (monday) then this will be static for any category.
-            uint counter = (uint)mCalander.GetDayOfMonth(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear());
+            uint counter = (uint)mCalander.GetDayOfWeek(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear());
 
             // this position refers to the center of whatever is being draw            
             Point position = new Point();
@@ -283,13 +283,13 @@ namespace Scheduler
             // days and day 1 sits in column 3, it gives 31 - 3 + 1 = 29, so 29, 30 and 31 fill
             // columns 0 to 2.
             int pastMonthDay = CalendarMonth.GetDaysInMonth(nCalMonth, nCalYear) - 
-                mCalander.GetDayOfMonth(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear()) + 1;
+                mCalander.GetDayOfWeek(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear()) + 1;
 
             // Fills the cells before the first of the month with the last days of the previous month.
             int i = 1;
             // This runs once for each empty column before day 1, and not at all when day 1 is in
             // column 0.
-            for (; i < mCalander.GetDayOfMonth(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear()) + 1; i++)
+            for (; i < mCalander.GetDayOfWeek(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear()) + 1; i++)
             {
                 uint nColumnDayOffSet = (uint)(((i - 1) % 7) * cellWidth + mRectArea.X);
                 uint nRowDayOffset = (uint)(((i - 1) / 7) * cellHeight);
@@ -324,7 +324,7 @@ namespace Scheduler
             // The grid geometry is worked out again here rather than shared with RenderCells. Any
             // change to the layout constants or formulas has to be mirrored in both, or the hit
             // rectangles will drift from the drawn cells.
-            uint counter = (uint)mCalander.GetDayOfMonth(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear());
+            uint counter = (uint)mCalander.GetDayOfWeek(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear());
             uint cellWidth = (uint)mRectArea.Width / 7;
             int nYOffset = mRectArea.Y + mTitleFont.Height + SPACE_UNDER_TITLE + mDaysFont.Height + SPACE_UNDER_DAYS_OF_WEEK;
             uint cellHeight = (uint)(mRectArea.Height - (nYOffset - mRectArea.Y)) / 6;

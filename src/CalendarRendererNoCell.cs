@@ -150,7 +150,7 @@ namespace Scheduler
         /// </summary>
         private Rectangle GetDayRect(int day)
         {
-            int nSlot = mCalander.GetDayOfMonth(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear()) + day - 1;
+            int nSlot = mCalander.GetDayOfWeek(1, (int)mCalander.GetMonth(), (int)mCalander.GetYear()) + day - 1;
 
             // Integer division leaves up to six pixels unused on the right.
             int nCellWidth = mRectArea.Width / 7;

@@ -324,7 +324,7 @@ namespace Scheduler
                     foreach (DayOfWeek w in n.weeks)
                     {
                         int val = (int)w;
-                        if (val == calender.GetDayOfMonth(day, (int)calender.GetMonth(), (int)calender.GetYear()))
+                        if (val == calender.GetDayOfWeek(day, (int)calender.GetMonth(), (int)calender.GetYear()))
                         {
                             rtnNotifications.Add(n);
                         }

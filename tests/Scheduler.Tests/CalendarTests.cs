@@ -154,7 +154,7 @@ namespace Scheduler.Tests
             Assert.Equal(29, CalendarMonth.GetDaysInMonth(2, 2000));
 
             CalendarMonth calendar = Month(12, 2026);
-            Assert.Equal(2, calendar.GetDayOfMonth(1, 12, 2026));
+            Assert.Equal(2, calendar.GetDayOfWeek(1, 12, 2026));
 
             calendar.MoveCalendarToNextMonth();
             AssertShows(new DateTime(2027, 1, 1), calendar);
@@ -183,7 +183,7 @@ namespace Scheduler.Tests
                 Rectangle rect = day.Value;
                 Assert.True(AREA.Contains(rect), "day " + day.Key + " " + rect);
                 Assert.True(rect.Top >= selector.Bottom, "day " + day.Key + " " + rect);
-                Assert.Equal(calendar.GetDayOfMonth(day.Key, 1, 2027), (rect.X - AREA.X) / rect.Width);
+                Assert.Equal(calendar.GetDayOfWeek(day.Key, 1, 2027), (rect.X - AREA.X) / rect.Width);
 
                 if (day.Key > 1)
                 {
