@@ -212,7 +212,7 @@ namespace Scheduler
             this.PlaySoundCheckbox.TabIndex = 36;
             this.PlaySoundCheckbox.Text = "Sound";
             this.PlaySoundCheckbox.UseVisualStyleBackColor = true;
-            this.PlaySoundCheckbox.CheckedChanged += new System.EventHandler(this.NoSoundCheckbox_CheckedChanged);
+            this.PlaySoundCheckbox.CheckedChanged += new System.EventHandler(this.PlaySoundCheckbox_CheckedChanged);
             // 
             // DefaultSoundCheckbox
             // 
@@ -268,7 +268,7 @@ namespace Scheduler
             this.LoadProgramCheckBox.Text = "Load Program, File, or Website on reminder";
             this.LoadProgramCheckBox.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.LoadProgramCheckBox.UseVisualStyleBackColor = true;
-            this.LoadProgramCheckBox.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.LoadProgramCheckBox.CheckedChanged += new System.EventHandler(this.LoadProgramCheckBox_CheckedChanged);
             // 
             // ArgumentsTextBox
             // 
@@ -473,7 +473,7 @@ namespace Scheduler
             this.MonthComboBox.Name = "MonthComboBox";
             this.MonthComboBox.Size = new System.Drawing.Size(121, 21);
             this.MonthComboBox.TabIndex = 19;
-            this.MonthComboBox.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.MonthComboBox.SelectedIndexChanged += new System.EventHandler(this.MonthComboBox_SelectedIndexChanged);
             // 
             // dateTimePicker1
             // 
@@ -813,7 +813,7 @@ namespace Scheduler
                         break;
                     case Notification.Occurrence.Yearly:
                         OccurrenceComboBox.SelectedIndex = 3;
-                            // Setting the month raises comboBox1_SelectedIndexChanged, which
+                            // Setting the month raises MonthComboBox_SelectedIndexChanged, which
                             // rebuilds DayComboBox for that month and selects day 1. The day is
                             // set afterwards so that rebuild does not overwrite it. For example,
                             // month 2 and day 29 give month index 1 and day index 28.
@@ -847,7 +847,7 @@ namespace Scheduler
                     mNotification.hour, mNotification.minute, 0);
                 // The program box and its browse button stay disabled here even when a program is
                 // loaded. Checking LoadProgramCheckBox enables them through
-                // checkBox1_CheckedChanged.
+                // LoadProgramCheckBox_CheckedChanged.
                 if (mNotification.shouldLoadFile)
                 {
                     ProgramTextBox.Text = mNotification.programFileName;
@@ -938,7 +938,7 @@ namespace Scheduler
                 DayLabel.Visible = true;
                 MonthLabel.Visible = true;
                 MonthComboBox.Visible = true;
-                // This raises comboBox1_SelectedIndexChanged, which fills DayComboBox for January,
+                // This raises MonthComboBox_SelectedIndexChanged, which fills DayComboBox for January,
                 // but only if the index actually changes. The list is then rebuilt here with 31
                 // days either way, replacing the month-sized list until the month is changed
                 // again.
@@ -1044,7 +1044,7 @@ namespace Scheduler
                 this.DefaultSoundCheckbox.Checked = true;
                 this.TaskNameTextBox.Text = "";
                 this.OccurrenceComboBox.SelectedIndex = 0;
-                // Selecting January runs comboBox1_SelectedIndexChanged, which fills DayComboBox,
+                // Selecting January runs MonthComboBox_SelectedIndexChanged, which fills DayComboBox,
                 // even while the month controls are hidden.
                 this.MonthComboBox.SelectedIndex = 0;
                 this.SoundFilenameTextbox.Text = "";
@@ -1132,7 +1132,7 @@ namespace Scheduler
             /// and always reselects day 1. A yearly reminder keeps no year, so the length is that
             /// of a leap year (2000) and February lists its 29th day.
             /// </summary>
-            private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+            private void MonthComboBox_SelectedIndexChanged(object sender, EventArgs e)
             {
                 DayComboBox.Items.Clear();
                 int daysInMonth = CalendarMonth.GetDaysInMonth(GetMonth(), 2000);
@@ -1226,7 +1226,7 @@ namespace Scheduler
 
             }
 
-            private void checkBox1_CheckedChanged(object sender, EventArgs e)
+            private void LoadProgramCheckBox_CheckedChanged(object sender, EventArgs e)
             {
                 if(LoadProgramCheckBox.Checked)
                 {
@@ -1343,7 +1343,7 @@ namespace Scheduler
 
             /// <summary>
             /// Default sound and a chosen sound file exclude each other. Unchecking
-            /// PlaySoundCheckbox here runs NoSoundCheckbox_CheckedChanged, which disables the file
+            /// PlaySoundCheckbox here runs PlaySoundCheckbox_CheckedChanged, which disables the file
             /// and loop controls. Unchecking the default only re-enables PlaySoundCheckbox; the
             /// file controls wait until that box is checked.
             /// </summary>
@@ -1372,7 +1372,7 @@ namespace Scheduler
             /// Handles PlaySoundCheckbox. Checking it unchecks the default box, whose handler then
             /// re-enables PlaySoundCheckbox without changing its checked state.
             /// </summary>
-            private void NoSoundCheckbox_CheckedChanged(object sender, EventArgs e)
+            private void PlaySoundCheckbox_CheckedChanged(object sender, EventArgs e)
             {
                 if (PlaySoundCheckbox.Checked)
                 {
