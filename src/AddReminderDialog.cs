@@ -504,7 +504,7 @@ namespace Scheduler
             this.groupBox1.Controls.Add(this.ThursdayCheckBox);
             this.groupBox1.Location = new System.Drawing.Point(9, 152);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(255, MONTH_DAY_COMBO_BOX_X);
+            this.groupBox1.Size = new System.Drawing.Size(255, 100);
             this.groupBox1.TabIndex = 17;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Weeks";
