@@ -19,7 +19,7 @@ namespace Scheduler
         private const int DEFAULT_LINE_WIDTH = 3; // width of the outline
         
         private int mTopLine1X; // position in the x direction of the left part of the rect's top
-        private int TopLine2X;	// position in the x direction of the right part of the rect's top
+        private int mTopLine2X;	// position in the x direction of the right part of the rect's top
 
         private SolidBrush mBackgroundBrush = new SolidBrush(Color.White);
         private SolidBrush mTextBrush = new SolidBrush(Color.Black);
@@ -108,7 +108,7 @@ namespace Scheduler
             // Computed after the shift so the gap lines up with the arrow in form coordinates.
             // Example: arrow X 200, form X 185, outlineSize 2, arrow width 30 give 17 to 44.
             mTopLine1X = arrow.Location.X - Location.X + arrow.outlineSize;
-            TopLine2X = mTopLine1X + arrow.Width - arrow.outlineSize * 2 + 1;
+            mTopLine2X = mTopLine1X + arrow.Width - arrow.outlineSize * 2 + 1;
             mArrowCurrentWidth = arrow.Width;
         }
         
@@ -181,7 +181,7 @@ namespace Scheduler
             // then restores the shared pen colour.
             Color prevColor = mOutlinePen.Color;
             mOutlinePen.Color = mBackgroundBrush.Color;
-            g.DrawLine (mOutlinePen, mTopLine1X, 1, TopLine2X, 1);
+            g.DrawLine (mOutlinePen, mTopLine1X, 1, mTopLine2X, 1);
             mOutlinePen.Color = prevColor;
             temp.Dispose();
         }
