@@ -129,7 +129,7 @@ namespace Scheduler
             //
             
             // Simple Style 
-            mOptionsDialog.AddStyle("Simple", 0);
+            mOptionsDialog.AddStyle("Simple", (int)OptionsData.WindowStyles.NO_CELL);
 
             mOptionsDialog.AddColorOption("Simple", "Background", mOptionsData.mNoCellWindowOptions.mBackgroundColor);
             mOptionsDialog.AddColorOption("Simple", "Month Text", mOptionsData.mNoCellWindowOptions.mMonthColor);
@@ -140,7 +140,7 @@ namespace Scheduler
             mOptionsDialog.AddColorOption("Simple", "Circle Highlight", mOptionsData.mNoCellWindowOptions.mCircleColor);
                         
             // Traditional Style
-            mOptionsDialog.AddStyle("Traditional", 1);
+            mOptionsDialog.AddStyle("Traditional", (int)OptionsData.WindowStyles.CELL);
 
             mOptionsDialog.AddColorOption("Traditional", "Background", mOptionsData.mCellWindowOptions.mBackgroundColor);
             mOptionsDialog.AddColorOption("Traditional", "Title Text", mOptionsData.mCellWindowOptions.mTitleColor);
@@ -990,8 +990,8 @@ namespace Scheduler
             mOptionsData.mCellWindowOptions.backgroundOpacity = mOptionsDialog.GetBackgroundOpacity("Traditional");
             mOptionsData.mCellWindowOptions.foregroudOpacity = mOptionsDialog.GetCalendarOpacity("Traditional");
 
-            // The style ID is cast straight to WindowStyles. The IDs 0 and 1 given to AddStyle in
-            // the constructor must match the enum values.
+            // The style ID is cast straight to WindowStyles: the constructor gives AddStyle the
+            // enum values as IDs.
             mOptionsData.mWindowStyle = (OptionsData.WindowStyles)mOptionsDialog.GetCurrentStyleID();
 
             mOptionsData.mShouldSoundLoop = mOptionsDialog.shouldLooopSound;
