@@ -210,8 +210,7 @@ namespace Scheduler
             this.TransparencyKey = System.Drawing.Color.Fuchsia;
             mImagePanel.BackColor = Color.Transparent;
 
-            Bitmap bitmap = CreateCalendarBitmap();
-            mImagePanel.BackgroundImage = (Image)bitmap;
+            mImagePanel.BackgroundImage = CreateCalendarBitmap();
 
             mImagePanel.Dock = System.Windows.Forms.DockStyle.Fill;
             mImagePanel.Name = "panel1";
@@ -329,7 +328,7 @@ namespace Scheduler
 
             // The bitmap is rebuilt after every click, even one that hits no selector.
             mImagePanel.BackgroundImage.Dispose();
-            mImagePanel.BackgroundImage = (Image)CreateCalendarBitmap();
+            mImagePanel.BackgroundImage = CreateCalendarBitmap();
         }
         #endregion
         #region Painting
@@ -566,8 +565,6 @@ namespace Scheduler
                 // on the left.
                 bool wasVisible = (mAlertDialog.Visible && mAlertDialog.Location.X - mAlertDialog.Width > 0);
                 int dialogX = mAlertDialog.Location.X;
-                // timeLeft is read from the old dialog but is not used below.
-                int timeLeft = mAlertDialog.timeTillClose;
 
                 mAlertDialog = new AlertDialog();
                 mAlertDialog.Init(ref temp, ref mNotificationManager, mOptionsData);
@@ -686,7 +683,7 @@ namespace Scheduler
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            string directory = Path.GetDirectoryName(Application.ExecutablePath.ToString()) + @"\";
+            string directory = Path.GetDirectoryName(Application.ExecutablePath) + @"\";
 
             // The notification list is loaded only when an options file exists beside the
             // executable. A list file without an options file is treated as an older format and
@@ -866,7 +863,7 @@ namespace Scheduler
             {
                 if (rk.GetValue("RemindMiCalendar") == null)
                 {
-                    rk.SetValue("RemindMiCalendar", Application.ExecutablePath.ToString());
+                    rk.SetValue("RemindMiCalendar", Application.ExecutablePath);
                 }
             }
             else
@@ -920,12 +917,12 @@ namespace Scheduler
 
         private void SaveOptions()
         {
-            mOptionsData.Save(Path.GetDirectoryName(Application.ExecutablePath.ToString()) + @"\" + OPTIONS_FILENAME);
+            mOptionsData.Save(Path.GetDirectoryName(Application.ExecutablePath) + @"\" + OPTIONS_FILENAME);
         }
 
         private void LoadOptions()
         {
-            mOptionsData.Load(Path.GetDirectoryName(Application.ExecutablePath.ToString()) + @"\" + OPTIONS_FILENAME);
+            mOptionsData.Load(Path.GetDirectoryName(Application.ExecutablePath) + @"\" + OPTIONS_FILENAME);
         }
 
         private void UpdateCalendarHilights()
@@ -953,7 +950,7 @@ namespace Scheduler
 
         private void SaveDataToFile()
         {
-            string temp = Path.GetDirectoryName(Application.ExecutablePath.ToString()) + @"\";
+            string temp = Path.GetDirectoryName(Application.ExecutablePath) + @"\";
 
             mNotificationManager.SaveNotifications(temp + AUTO_LOAD_FILENAME);
             SaveOptions();
@@ -1216,7 +1213,7 @@ namespace Scheduler
             ProcessStartInfo psi = new ProcessStartInfo();
             // Help.chm is expected next to the executable. A failed start shows an error instead
             // of throwing.
-            psi.FileName = Path.GetDirectoryName(Application.ExecutablePath.ToString()) + @"\Help.chm";
+            psi.FileName = Path.GetDirectoryName(Application.ExecutablePath) + @"\Help.chm";
             psi.WorkingDirectory = Path.GetDirectoryName(psi.FileName);
 
             try
@@ -1255,8 +1252,7 @@ namespace Scheduler
             // ConfigAppToOptionsData, so it is skipped then.
             if (mImagePanel != null)
             {
-                Bitmap bitmap = CreateCalendarBitmap();
-                mImagePanel.BackgroundImage = (Image)bitmap;
+                mImagePanel.BackgroundImage = CreateCalendarBitmap();
             }
         }
         #endregion

@@ -60,7 +60,7 @@ namespace Scheduler
 			mShouldPlaySoundOnAlert = true;
 			mShouldSoundLoop = false;
 			mShouldAlertDialogTimeOut = false;
-			mSoundfileName = Path.GetDirectoryName(Application.ExecutablePath.ToString()) + @"\bell.wav";
+			mSoundfileName = Path.GetDirectoryName(Application.ExecutablePath) + @"\bell.wav";
 			mAlertDialogTimeOut = DEFAULT_TIME_TILL_ALERT_CLOSE;
 			mShouldAlertSlideIn = true;
 			mPopUpStyle = AlertPopupStyle.BOTTOM_RIGHT;
