@@ -415,8 +415,7 @@ namespace Scheduler
             {
                 foreach (DayOfWeek itor in weeks)
                 {
-                    int convert = (int) itor;
-                    if ((int)rightNow.DayOfWeek == convert)
+                    if (rightNow.DayOfWeek == itor)
                         return true;
                 }
             }
@@ -625,7 +624,7 @@ namespace Scheduler
         public void Load(System.IO.StreamReader sr)
         {
             mOccurrenceType = (Occurrence)int.Parse(sr.ReadLine());
-            mName = (sr.ReadLine());
+            mName = sr.ReadLine();
             mHour = int.Parse(sr.ReadLine());
             mMinute = int.Parse(sr.ReadLine());
             mIsAm = bool.Parse(sr.ReadLine());

@@ -323,8 +323,7 @@ namespace Scheduler
                     //check to see if it's the day of the week
                     foreach (DayOfWeek w in n.weeks)
                     {
-                        int val = (int)w;
-                        if (val == calender.GetDayOfWeek(day, (int)calender.GetMonth(), (int)calender.GetYear()))
+                        if ((int)w == calender.GetDayOfWeek(day, (int)calender.GetMonth(), (int)calender.GetYear()))
                         {
                             rtnNotifications.Add(n);
                         }
