@@ -89,9 +89,8 @@ namespace Scheduler
 
             // Get the display month and year
             string sMonthName = mCalander.GetMonthName(); 
-            string sSpace = " ";
             string sYear = mCalander.GetYear().ToString();
-            string sMonthAndYear = sMonthName + sSpace + sYear;
+            string sMonthAndYear = sMonthName + " " + sYear;
             
             // X = Half of the display width so will be centered
             int nXDrawingPosition = mRectArea.X + mRectArea.Width/2;
@@ -196,8 +195,7 @@ namespace Scheduler
                 // mIsDayHiLighted is zero-based and must hold at least GetDaysInMonth entries.
                 if (mIsDayHiLighted[nCurrentDayNumberInMonth - 1])
                 {
-                    Rectangle r = new Rectangle(cellRect.X, cellRect.Y, cellRect.Width, cellRect.Height);
-                    g.FillRectangle(mHiLightBrush, r);
+                    g.FillRectangle(mHiLightBrush, cellRect);
                 }
 
                 // Every day uses the normal day colour unless it is today.
