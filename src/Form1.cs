@@ -1252,6 +1252,7 @@ namespace Scheduler
             // ConfigAppToOptionsData, so it is skipped then.
             if (mImagePanel != null)
             {
+                mImagePanel.BackgroundImage.Dispose();
                 mImagePanel.BackgroundImage = CreateCalendarBitmap();
             }
         }
